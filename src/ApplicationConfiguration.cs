@@ -14,7 +14,9 @@ namespace FenleTix
             // rendering.
             global::System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
             // Scales once by the system DPI.
+#if NET
             global::System.Windows.Forms.Application.SetHighDpiMode(global::System.Windows.Forms.HighDpiMode.SystemAware);
+#endif
         }
     }
 }

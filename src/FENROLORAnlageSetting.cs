@@ -50,7 +50,7 @@ namespace FenleTix
             {
                 // The split is on every ';'. A field that contains a semicolon changes the count,
                 // and the whole line is dropped.
-                string[] LStr_Split = str.Split(";");
+                string[] LStr_Split = str.Split(';');
                 // Lines with any other field count than 16 are skipped silently, including blank
                 // lines.
                 if (LStr_Split.Length == 16)
