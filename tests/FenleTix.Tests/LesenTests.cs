@@ -8,13 +8,6 @@ namespace FenleTix.Tests
 {
     public class LesenTests : Oberflaeche
     {
-        private Dashboard Dashboard_mit_Anlagetyp()
-        {
-            Verbindung_speichern();
-            FENROLORRegistrierung.Schreiben("AnlageTyp", 0);
-            return Zeigen(new Dashboard());
-        }
-
         private static string[] Liste(Dashboard dashboard, string name)
         {
             return Feld<ListView>(dashboard, name).Items.Cast<ListViewItem>()

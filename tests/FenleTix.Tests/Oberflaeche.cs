@@ -48,6 +48,16 @@ namespace FenleTix.Tests
             FENROLORRegistrierung.Schreiben("GeraeteAdresse", "85");
         }
 
+        /// <summary>
+        /// Öffnet das Dashboard mit gespeicherter Verbindung zum Gerät und gewähltem Anlagentyp.
+        /// </summary>
+        protected Dashboard Dashboard_mit_Anlagetyp()
+        {
+            Verbindung_speichern();
+            FENROLORRegistrierung.Schreiben("AnlageTyp", 0);
+            return Zeigen(new Dashboard());
+        }
+
         protected static T Zeigen<T>(T form) where T : Form
         {
             form.Show();

@@ -9,10 +9,7 @@ namespace FenleTix.Tests
         [Fact]
         public void Dashboard_listet_Anlagetyp_und_waehlt_den_gespeicherten_wieder()
         {
-            Verbindung_speichern();
-            FENROLORRegistrierung.Schreiben("AnlageTyp", 0);
-
-            Dashboard dashboard = Zeigen(new Dashboard());
+            Dashboard dashboard = Dashboard_mit_Anlagetyp();
 
             ComboBox typen = Feld<ComboBox>(dashboard, "CbAnlagetyp");
             Assert.Equal("AlphaEss SMILE", Assert.Single(typen.Items.Cast<object>()).ToString());

@@ -10,13 +10,6 @@ namespace FenleTix.Tests
 {
     public class VerlaufTests : Oberflaeche
     {
-        private Dashboard Dashboard_mit_Anlagetyp()
-        {
-            Verbindung_speichern();
-            FENROLORRegistrierung.Schreiben("AnlageTyp", 0);
-            return Zeigen(new Dashboard());
-        }
-
         /// <summary>
         /// Klickt die Batteriespannung im Dashboard an und gibt das geöffnete Detailfenster zurück.
         /// </summary>
