@@ -13,10 +13,8 @@ namespace ModbusGeraet
     {
         private readonly TcpListener listener;
 
-        /// <summary>
-        /// Registerwerte nach Adresse; nicht genannte Register liefern 0.
-        /// </summary>
-        public Dictionary<int, int> Register { get; }
+        // Registerwerte nach Adresse; nicht genannte Register liefern 0
+        private readonly Dictionary<int, int> register;
 
         /// <summary>
         /// Port 0 wählt einen freien Port.
@@ -25,7 +23,7 @@ namespace ModbusGeraet
 
         public ModbusServer(int port, Dictionary<int, int> register)
         {
-            Register = register;
+            this.register = register;
             listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             new Thread(Annehmen) { IsBackground = true }.Start();
@@ -91,7 +89,7 @@ namespace ModbusGeraet
             antwort[1] = (byte)(2 * anzahl);
             for (int i = 0; i < anzahl; i++)
             {
-                Register.TryGetValue(start + i, out int wert);
+                register.TryGetValue(start + i, out int wert);
                 antwort[2 + 2 * i] = (byte)(wert >> 8);
                 antwort[3 + 2 * i] = (byte)wert;
             }
