@@ -22,7 +22,9 @@ namespace FenleTix
         private void TimSchliessen_Tick(object sender, EventArgs e)
         {
             TimSchliessen.Stop();
+            // Dispose statt nur Close: unter Mono bleibt Close wirkungslos, solange ein modaler Dialog offen ist
             Close();
+            Dispose();
         }
 
         /// <summary> 

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -22,15 +23,24 @@ namespace FenleTix.Tests
         [Fact]
         public void Erster_Start_fragt_Verbindung_ab_und_speichert_sie()
         {
+            bool startbildOffen = true;
             Bei<Verbindung_einstellen>(dialog =>
             {
+                // Der Dialog bleibt offen, bis das Startbild sich nach 3 s selbst geschlossen hat
+                DateTime bis = DateTime.Now.AddSeconds(6);
+                while ((startbildOffen = Application.OpenForms.OfType<SplashScreen>().Any()) && DateTime.Now < bis)
+                {
+                    Application.DoEvents();
+                }
                 Feld<TextBox>(dialog, "TxtIP").Text = "127.0.0.1";
                 Feld<TextBox>(dialog, "TxtPort").Text = "1502";
                 Feld<Button>(dialog, "BtnOK").PerformClick();
             });
 
+            Helper.SplashScreen_anzeigen();
             Dashboard dashboard = Zeigen(new Dashboard());
 
+            Assert.False(startbildOffen);
             Assert.Equal("127.0.0.1", FENROLORRegistrierung.Lesen("IP", ""));
             Assert.Equal("1502", FENROLORRegistrierung.Lesen("Port", ""));
             Assert.Equal("85", FENROLORRegistrierung.Lesen("GeraeteAdresse", ""));
