@@ -1,3 +1,5 @@
+using System.Globalization;
+
 namespace FenleTix
 {
 	/// <summary>
@@ -132,10 +134,9 @@ namespace FenleTix
 			{
 				byte unit = Convert.ToByte(TxtGeraeteadresse.Text);
 				List<FENROLORAnlageSetting> TabelleSetting = FENROLORAnlageSetting.AnlageSetting_laden((CbAnlagetyp.SelectedItem as FENROLORComboItem).Value.ToString());
-				// TempListeSetting is the same list object as TabelleSetting, so the dictionary
-				// entry stored below holds the settings that the loop fills in place, including
-				// those not flagged fenletix, which keep whatever values they had.
-				List<FENROLORAnlageSetting> TempListeSetting = TabelleSetting;
+				// TempListeSetting collects only the settings read without error; the dictionary
+				// entry stored below holds them.
+				List<FENROLORAnlageSetting> TempListeSetting = new();
 
 				// 1 writes each reading to the database and 0 keeps the readings in WerteListe.
 				// Any other value stores them nowhere.
@@ -156,6 +157,12 @@ namespace FenleTix
 							int Length = setting.len;
 							//Die Setting-Informationen mit den Werten füllen
 							FENROLORAnlageSetting LSettingWert = ReadHoldingRegisters(StartAddress, Length, setting);
+							// Eine fehlgeschlagene Lesung wird weder gespeichert noch in die Werteliste übernommen
+							if (LSettingWert == null)
+							{
+								continue;
+							}
+							TempListeSetting.Add(LSettingWert);
 
 							//wenn lv_datenbanknutzung = 1 --> in die Datenbank schreiben
 							if (lv_datenbanknutzung == 1 && !LSettingWert.Add())
@@ -191,14 +198,15 @@ namespace FenleTix
 		/// <param name="StartAddress">Startadresse</param>
 		/// <param name="Length">Anzahl der Register</param>
 		/// <param name="Setting">Setting, das mit dem Wert gefüllt wird</param>
-		/// <returns>Das gefüllte Setting</returns>
+		/// <returns>Das gefüllte Setting, null wenn das Lesen fehlschlägt</returns>
 		private FENROLORAnlageSetting ReadHoldingRegisters(int StartAddress, int Length, FENROLORAnlageSetting Setting)
 		{
 			try
 			{
+				// Nur neu verbinden: Connection() würde selbst einen ganzen Lesedurchlauf starten
 				if (!modbusClient.Connected)
 				{
-					Connection();
+					modbusClient.Connect();
 				}
 				FENROLORModbusWert[] readInputRegisters = modbusClient.ReadHoldingRegisters(StartAddress, Length);
 
@@ -225,6 +233,7 @@ namespace FenleTix
 				MessageBox.Show(e.Message,
 								"Exception Reading values from Server",
 								MessageBoxButtons.OK, MessageBoxIcon.Error);
+				Setting = null;
 			}
 			return Setting;
 		}
@@ -350,10 +359,9 @@ namespace FenleTix
 				LvItem.SubItems.Add(Setting.description);
 				if(Setting.role == "value")
 				{
-					// The point is swapped for a comma before the culture-dependent conversion.
-					// Under a German culture "0.1" becomes "0,1" = 0.1, so a raw 2345 is shown as
-					// 234.5.
-					double factor = Convert.ToDouble(Setting.factor.Replace(".", ","));
+					// The factor is written with a point, so it is read culture-independently:
+					// "0.1" is 0.1, and a raw 2345 is shown as 234.5.
+					double factor = Convert.ToDouble(Setting.factor, CultureInfo.InvariantCulture);
 					double LDou1_wert = Setting.WertDouble * factor;
 					LvItem.SubItems.Add(Helper.Zahlformat(LDou1_wert, 2));
 				}

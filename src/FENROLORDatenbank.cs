@@ -125,6 +125,10 @@ namespace FenleTix
                 FENROLORLogging.WriteErrorLog("ERROR", "FENROLORDatenbank:TabelleExist", ex);
                 throw;
             }
+            finally
+            {
+                conn.Close();
+            }
 
             return iExist;
         }

@@ -2,6 +2,7 @@ using Microsoft.Data.SqlClient;
 using ScottPlot;
 using ScottPlot.Plottables;
 using ScottPlot.WinForms;
+using System.Globalization;
 using System.Net.Sockets;
 namespace FenleTix;
 public partial class WerteDetails : Form
@@ -79,10 +80,9 @@ public partial class WerteDetails : Form
 			// Werte
 			if (Setting.role == "value")
 			{
-				// The parse follows the current culture, so a point becomes a comma first; for
-				// example "0.1" becomes "0,1", which reads as 0.1 where the comma is the decimal
-				// separator.
-				double WertFactor = Convert.ToDouble(Setting.factor.Replace(".", ","));
+				// The factor is written with a point and read culture-independently, so "0.1" is
+				// 0.1 whatever the decimal separator.
+				double WertFactor = Convert.ToDouble(Setting.factor, CultureInfo.InvariantCulture);
 				double WertEndg = Setting.WertDouble * WertFactor;
 				Eintrag.SubItems.Add(Helper.Zahlformat(WertEndg, 2));
 			}
@@ -152,7 +152,7 @@ public partial class WerteDetails : Form
         {
           DateTime[n] = Eintrag.Datum;
           // Scaled the same way as the value column, so the chart and the list agree.
-          double Wert = Eintrag.WertDouble * Convert.ToDouble(Eintrag.factor.Replace(".", ","));
+          double Wert = Eintrag.WertDouble * Convert.ToDouble(Eintrag.factor, CultureInfo.InvariantCulture);
           ActualPower[n] = Wert;
           xas[n] = n;
           Beschriftungen[n] = Eintrag.Datum.ToShortTimeString();

@@ -13,7 +13,7 @@ namespace ModbusGeraet
     {
         private readonly TcpListener listener;
 
-        // Registerwerte nach Adresse; nicht genannte Register liefern 0
+        // Registerwerte nach Adresse; ein nicht genanntes Register ergibt die Ausnahme 2
         private readonly Dictionary<int, int> register;
 
         /// <summary>
@@ -74,7 +74,8 @@ namespace ModbusGeraet
         }
 
         /// <summary>
-        /// Funktion 3 liefert die Register; jede andere Funktion die Ausnahme 1 (unzulässige Funktion).
+        /// Funktion 3 liefert die Register, ein nicht genanntes Register die Ausnahme 2 (unzulässige
+        /// Datenadresse); jede andere Funktion die Ausnahme 1 (unzulässige Funktion).
         /// </summary>
         private byte[] Antwort(byte[] pdu)
         {
@@ -89,7 +90,10 @@ namespace ModbusGeraet
             antwort[1] = (byte)(2 * anzahl);
             for (int i = 0; i < anzahl; i++)
             {
-                register.TryGetValue(start + i, out int wert);
+                if (!register.TryGetValue(start + i, out int wert))
+                {
+                    return new byte[] { 0x83, 2 };
+                }
                 antwort[2 + 2 * i] = (byte)(wert >> 8);
                 antwort[3 + 2 * i] = (byte)wert;
             }

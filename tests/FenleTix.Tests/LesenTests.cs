@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -39,6 +41,12 @@ namespace FenleTix.Tests
             }, Liste(dashboard, "LvStatus"));
             Assert.True(verbinden.Enabled);
             Assert.Equal("Aktuell keine Aktualisierung von der Anlage", Feld<Label>(dashboard, "LblConnectedStatus").Text);
+
+            // Aktualisieren nach einer Lesung verbindet neu und liest genau einmal
+            Register[256] = 600;
+            typeof(Dashboard).GetMethod("BtnRefresh_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dashboard, new object[] { null, EventArgs.Empty });
+            Assert.Equal("Batteriespannung|60|V", Liste(dashboard, "LvWerte")[1]);
+            Assert.Equal(2, Feld<Dictionary<int, List<FENROLORAnlageSetting>>>(dashboard, "WerteListe").Count);
             Assert.Empty(Meldungen);
         }
 

@@ -1,8 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
+using ScottPlot.Plottables;
 using ScottPlot.WinForms;
 using Xunit;
 
@@ -48,6 +53,45 @@ namespace FenleTix.Tests
             Assert.Single(diagramm.Plot.GetPlottables());
             Assert.Equal("V", diagramm.Plot.Axes.Left.Label.Text);
             Assert.Empty(Meldungen);
+
+            // Eine fehlgeschlagene Lesung wird gemeldet und kommt nicht in den Verlauf
+            Register.Remove(256);
+            verbinden.PerformClick();
+            Assert.Single(Meldungen);
+            Assert.DoesNotContain(Feld<Dictionary<int, List<FENROLORAnlageSetting>>>(dashboard, "WerteListe")[3], s => s.ID == 1);
+        }
+
+        [Fact]
+        public void Faktor_gilt_auch_wo_der_Punkt_das_Dezimaltrennzeichen_ist()
+        {
+            Dashboard dashboard = Dashboard_mit_Anlagetyp();
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            Button verbinden = Feld<Button>(dashboard, "BtnConnect");
+            verbinden.PerformClick();
+            Register[256] = 530;
+            verbinden.PerformClick();
+
+            Assert.Equal("-12.3", Zeile(Feld<ListView>(dashboard, "LvWerte").Items[2])[3]);
+            WerteDetails details = Details_oeffnen(dashboard);
+            Assert.Equal(new[] { "Batteriespannung|52.3", "Batteriespannung|53" }, Details_Werte(details));
+            Scatter linie = Feld<FormsPlot>(details, "FpChart").Plot.GetPlottables().OfType<Scatter>().Single();
+            Assert.Equal(new[] { 52.3, 53 }, linie.Data.GetScatterPoints().Select(p => Math.Round(p.Y, 2)));
+        }
+
+        [DllImport("libc")]
+        private static extern int readlink(string pfad, byte[] puffer, int laenge);
+
+        /// <summary>
+        /// Zählt die Dateien, die dieser Prozess offen hat und deren Pfad auf name endet.
+        /// </summary>
+        private static int Offene_Dateien(string name)
+        {
+            byte[] puffer = new byte[4096];
+            return Directory.GetFileSystemEntries("/proc/self/fd").Count(fd =>
+            {
+                int laenge = readlink(fd, puffer, puffer.Length);
+                return laenge > 0 && Encoding.UTF8.GetString(puffer, 0, laenge).EndsWith(name);
+            });
         }
 
         [Fact]
@@ -64,6 +108,7 @@ namespace FenleTix.Tests
                 verbinden.PerformClick();
                 Register[256] = 530;
                 verbinden.PerformClick();
+                Assert.Equal(0, Offene_Dateien(datenbank + ".sqlite"));
 
                 SQLDatenbank server = FENROLORDatenbank.GetServerangaben();
                 List<FENROLORAnlageSetting> spannung = FENROLORAnlageSetting.ReadWerte(1, server);
@@ -77,6 +122,12 @@ namespace FenleTix.Tests
 
                 Assert.Equal(new[] { "Batteriespannung|52,3", "Batteriespannung|53" }, Details_Werte(Details_oeffnen(dashboard)));
                 Assert.Empty(Meldungen);
+
+                // Eine fehlgeschlagene Lesung wird gemeldet und nicht gespeichert
+                Register.Remove(256);
+                verbinden.PerformClick();
+                Assert.Single(Meldungen);
+                Assert.Equal(2, FENROLORAnlageSetting.ReadWerte(1, server).Count);
             }
             finally
             {
