@@ -36,9 +36,9 @@ namespace FenleTix
             List<FENROLORAnlageSetting> LAnlageSetting = new List<FENROLORAnlageSetting>();
             string str;
 
-            // The file is opened with the default encoding. The reader is closed only when the
-            // loop runs to its end.
-            StreamReader objFile = new StreamReader(Filename);
+            // The file is opened with the default encoding. The using declaration closes the
+            // reader also when a row throws.
+            using StreamReader objFile = new StreamReader(Filename);
             objFile.ReadLine();
             str = objFile.ReadLine();
 

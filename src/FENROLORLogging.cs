@@ -39,7 +39,7 @@ namespace FenleTix
 
             StrFehler = StrFehler + "Me:" + ex.Message + Helper.NewLine();
             StrFehler = StrFehler + "So:" + ex.Source + Helper.NewLine();
-            StrFehler = StrFehler + "ST:" + ex.StackTrace + Helper.NewLine();
+            StrFehler = StrFehler + "ST:" + StackTrace + Helper.NewLine();
 
             WriteLog(Helper.QualifyPath(Helper.Boot_EigeneDateien()) + Helper.Fehler_Log(), StrFehler, StrDatum);
         }

@@ -174,6 +174,11 @@ public partial class WerteDetails : Form
         FpChart.Refresh();
         FpChart.Visible = true;
       }
+      else
+      {
+        // Mit weniger als zwei Lesungen kein veraltetes Diagramm stehen lassen
+        FpChart.Visible = false;
+      }
 			
 		}
 		catch (Exception ex)
