@@ -33,7 +33,7 @@ namespace FenleTix
 		private ColumnHeader ChStatusUhrzeit;
 		private ColumnHeader ChStatusBeschreibung;
 		private ColumnHeader ChWerteEinheit;
-		private ColumnHeader ChStatusWer;
+		private ColumnHeader ChStatusWert;
 		private Label LblInfoAnlagetyp;
         private ToolTip toolTip1;
         private PictureBox PicLogo;
@@ -88,7 +88,7 @@ namespace FenleTix
 			this.ChStatusDatum = new ColumnHeader();
 			this.ChStatusUhrzeit = new ColumnHeader();
 			this.ChStatusBeschreibung = new ColumnHeader();
-			this.ChStatusWer = new ColumnHeader();
+			this.ChStatusWert = new ColumnHeader();
 			this.LblInfoAnlagetyp = new Label();
 			this.toolTip1 = new ToolTip(this.components);
 			this.BtnEinstellungen = new Button();
@@ -272,7 +272,7 @@ namespace FenleTix
             this.ChStatusDatum,
             this.ChStatusUhrzeit,
             this.ChStatusBeschreibung,
-            this.ChStatusWer});
+            this.ChStatusWert});
 			this.LvStatus.FullRowSelect = true;
 			this.LvStatus.Location = new System.Drawing.Point(12, 563);
 			this.LvStatus.Name = "LvStatus";
@@ -298,10 +298,10 @@ namespace FenleTix
 			this.ChStatusBeschreibung.Text = "Beschreibung";
 			this.ChStatusBeschreibung.Width = 300;
 			// 
-			// ChStatusWer
+			// ChStatusWert
 			// 
-			this.ChStatusWer.Text = "Wert";
-			this.ChStatusWer.Width = 150;
+			this.ChStatusWert.Text = "Wert";
+			this.ChStatusWert.Width = 150;
 			// 
 			// LblInfoAnlagetyp
 			// 

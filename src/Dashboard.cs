@@ -208,17 +208,17 @@ namespace FenleTix
 				{
 					modbusClient.Connect();
 				}
-				FENROLORModbusWert[] readInputRegisters = modbusClient.ReadHoldingRegisters(StartAddress, Length);
+				FENROLORModbusWert[] holdingRegisters = modbusClient.ReadHoldingRegisters(StartAddress, Length);
 
 				double LDou_wert = 0;
 				string LStr_wert = "";
 
 				// Only the last register decides the value. With Length 3, element 2 wins. An
 				// empty result leaves 0 and "".
-				for (int i = 0; i < readInputRegisters.Length; i++)
+				for (int i = 0; i < holdingRegisters.Length; i++)
 				{
-					LDou_wert = readInputRegisters[i].Zahl;
-					LStr_wert = readInputRegisters[i].Text.ToString();
+					LDou_wert = holdingRegisters[i].Zahl;
+					LStr_wert = holdingRegisters[i].Text.ToString();
 				}
 				Setting.WertDouble = LDou_wert;
 				Setting.WertString = LStr_wert;
@@ -317,13 +317,13 @@ namespace FenleTix
 					CbAnlagetyp.Items.Add(item);
 				}
 				//Den letzten ausgewählte Anlagentyp wieder auswählen
-				int LIn1_AnlagenID = FENROLORRegistrierung.Lesen("AnlageTyp", -1);
-				if (LIn1_AnlagenID >= 0)
+				int LInt_AnlagenID = FENROLORRegistrierung.Lesen("AnlageTyp", -1);
+				if (LInt_AnlagenID >= 0)
 				{
 					// The saved index is only valid while AnlageTypen returns the same order. An
 					// index past the item count makes the setter throw
 					// ArgumentOutOfRangeException.
-					CbAnlagetyp.SelectedIndex = LIn1_AnlagenID;
+					CbAnlagetyp.SelectedIndex = LInt_AnlagenID;
 				}
 			}
 		}
@@ -362,8 +362,8 @@ namespace FenleTix
 					// The factor is written with a point, so it is read culture-independently:
 					// "0.1" is 0.1, and a raw 2345 is shown as 234.5.
 					double factor = Convert.ToDouble(Setting.factor, CultureInfo.InvariantCulture);
-					double LDou1_wert = Setting.WertDouble * factor;
-					LvItem.SubItems.Add(Helper.Zahlformat(LDou1_wert, 2));
+					double LDou_wert = Setting.WertDouble * factor;
+					LvItem.SubItems.Add(Helper.Zahlformat(LDou_wert, 2));
 				}
 				else if(Setting.role == "state")
 				{

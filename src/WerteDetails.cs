@@ -30,11 +30,11 @@ public partial class WerteDetails : Form
       // Cleared first so a timer or button refresh replaces the rows instead of appending them
       // again.
       LvWerte.Items.Clear();
-			// 0 lists the files the caller passed in WerteListe, 1 reloads from the database by
+			// 0 lists the readings the caller passed in WerteListe, 1 reloads from the database by
 			// ID; any other value leaves the list empty.
 			int DBaktiv = FENROLORRegistrierung.Lesen("Datenbanknutzung", 0);
 
-			// Files
+			// Speicher
 			if (DBaktiv == 0)
 			{
 				foreach (FENROLORAnlageSetting Setting in WerteListe)
@@ -50,7 +50,7 @@ public partial class WerteDetails : Form
         // Serverangaben holen
         SQLDatenbank Server = FENROLORDatenbank.GetServerangaben();
         int InverterID = ID;
-        // Database mode overwrites WerteListe, so file mode needs WerteListe set by the caller
+        // Database mode overwrites WerteListe, so memory mode needs WerteListe set by the caller
         // before Load.
         WerteListe = FENROLORAnlageSetting.ReadWerte(InverterID, Server);
         foreach (FENROLORAnlageSetting Setting in WerteListe)
@@ -135,8 +135,8 @@ public partial class WerteDetails : Form
 			if(WerteListe.Count > 1)
 			{
         // Arrays
-        DateTime[] DateTime = new DateTime[WerteListe.Count];
-        double[] ActualPower = new double[WerteListe.Count];
+        DateTime[] Zeitpunkte = new DateTime[WerteListe.Count];
+        double[] Werte = new double[WerteListe.Count];
         double[] xas = new double[WerteListe.Count];
         string[] Beschriftungen = new string[WerteListe.Count];
         int n = 0;
@@ -150,17 +150,17 @@ public partial class WerteDetails : Form
         // Daten
         foreach (FENROLORAnlageSetting Eintrag in WerteListe)
         {
-          DateTime[n] = Eintrag.Datum;
+          Zeitpunkte[n] = Eintrag.Datum;
           // Scaled the same way as the value column, so the chart and the list agree.
           double Wert = Eintrag.WertDouble * Convert.ToDouble(Eintrag.factor, CultureInfo.InvariantCulture);
-          ActualPower[n] = Wert;
+          Werte[n] = Wert;
           xas[n] = n;
           Beschriftungen[n] = Eintrag.Datum.ToShortTimeString();
           n += 1;
         }
 
         // Chart
-        Scatter myPlot = FpChart.Plot.Add.Scatter(DateTime, ActualPower);
+        Scatter myPlot = FpChart.Plot.Add.Scatter(Zeitpunkte, Werte);
         myPlot.Color = ScottPlot.Colors.Green.WithOpacity(.20);
         myPlot.LineWidth = 5;
         myPlot.MarkerSize = 15;
