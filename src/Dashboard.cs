@@ -218,7 +218,7 @@ namespace FenleTix
 				for (int i = 0; i < holdingRegisters.Length; i++)
 				{
 					LDou_wert = holdingRegisters[i].Zahl;
-					LStr_wert = holdingRegisters[i].Text.ToString();
+					LStr_wert = holdingRegisters[i].Text;
 				}
 				Setting.WertDouble = LDou_wert;
 				Setting.WertString = LStr_wert;
@@ -304,8 +304,7 @@ namespace FenleTix
 		private void Anlagetype_auflisten()
 		{
 			//Liste der Anlagetypen (Settingdateinamen) anzeigen
-			List<FENROLORAnlagetypen> AnlagenList = new();
-			AnlagenList = FENROLORAnlagetypen.AnlageTypen();
+			List<FENROLORAnlagetypen> AnlagenList = FENROLORAnlagetypen.AnlageTypen();
 			if (AnlagenList.Count > 0)
 			{
 				CbAnlagetyp.Items.Clear();

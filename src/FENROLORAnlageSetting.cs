@@ -255,7 +255,7 @@ namespace FenleTix
                 // keeping only its name, type and value.
                 foreach (DbParameter item in ParameterListe)
                 {
-                    cmdSelect.Parameters.Add(FENROLORDatenbank.Parameter(item.ParameterName, item.DbType, LSQLServer, item.Value)); ;
+                    cmdSelect.Parameters.Add(FENROLORDatenbank.Parameter(item.ParameterName, item.DbType, LSQLServer, item.Value));
                 }
                 booOeffner = FENROLORDatenbank.conOpen(con);
                 LWerte = auslesen(cmdSelect);

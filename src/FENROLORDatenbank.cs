@@ -92,8 +92,7 @@ namespace FenleTix
         public static Boolean TabelleExist(String LStr_TableName, SQLDatenbank LSQLServer)
         {
             Boolean iExist = false;
-            DbConnection conn = null;
-            conn = new SqlConnection();
+            SqlConnection conn = new SqlConnection();
 
             try
             {
@@ -103,7 +102,7 @@ namespace FenleTix
                 conn.ConnectionString = szConnectionDBString;
                 conn.Open();
 
-                dtTablenListe = ((SqlConnection)conn).GetSchema("Tables");
+                dtTablenListe = conn.GetSchema("Tables");
                 for (int i_TableCount = 0; i_TableCount < dtTablenListe.Rows.Count; i_TableCount++)
                 {
                     if (dtTablenListe.Rows[i_TableCount]["TABLE_NAME"].ToString() == LStr_TableName)

@@ -1,9 +1,7 @@
-using Microsoft.Data.SqlClient;
 using ScottPlot;
 using ScottPlot.Plottables;
 using ScottPlot.WinForms;
 using System.Globalization;
-using System.Net.Sockets;
 namespace FenleTix;
 public partial class WerteDetails : Form
 {
@@ -49,10 +47,9 @@ public partial class WerteDetails : Form
 			{
         // Serverangaben holen
         SQLDatenbank Server = FENROLORDatenbank.GetServerangaben();
-        int InverterID = ID;
         // Database mode overwrites WerteListe, so memory mode needs WerteListe set by the caller
         // before Load.
-        WerteListe = FENROLORAnlageSetting.ReadWerte(InverterID, Server);
+        WerteListe = FENROLORAnlageSetting.ReadWerte(ID, Server);
         foreach (FENROLORAnlageSetting Setting in WerteListe)
         {
           WriteListe(Setting);
@@ -137,8 +134,6 @@ public partial class WerteDetails : Form
         // Arrays
         DateTime[] Zeitpunkte = new DateTime[WerteListe.Count];
         double[] Werte = new double[WerteListe.Count];
-        double[] xas = new double[WerteListe.Count];
-        string[] Beschriftungen = new string[WerteListe.Count];
         int n = 0;
 
         // Vorherige Daten entfernen
@@ -154,8 +149,6 @@ public partial class WerteDetails : Form
           // Scaled the same way as the value column, so the chart and the list agree.
           double Wert = Eintrag.WertDouble * Convert.ToDouble(Eintrag.factor, CultureInfo.InvariantCulture);
           Werte[n] = Wert;
-          xas[n] = n;
-          Beschriftungen[n] = Eintrag.Datum.ToShortTimeString();
           n += 1;
         }
 
